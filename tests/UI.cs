@@ -1,0 +1,117 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading;
+using System.Windows.Forms;
+using GraspNETSaleBillCopyTool;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Drives the program's forms on a thread of their own and answers its message boxes.</summary>
+static class UI
+{
+    /// <summary>Texts of the message boxes shown, "caption|text".</summary>
+    public static readonly List<string> Shown = new List<string>();
+    /// <summary>The button each message box gets; by default its first.</summary>
+    public static Func<string, DialogResult?> Answer = text => null;
+
+    /// <summary>The checkout: the folder that holds src/.</summary>
+    public static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
+
+    static string FindRoot(string dir) => System.IO.Directory.Exists(System.IO.Path.Combine(dir, "src")) ? dir.TrimEnd('/') : FindRoot(System.IO.Path.GetDirectoryName(dir.TrimEnd('/')));
+
+    public static readonly string[] TestArgs = { "GraspNETSaleBillCopyTool", "操作员", "-", "true" };
+
+    public static void Run(Action body)
+    {
+        Exception error = null;
+        var thread = new Thread(() =>
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) => AnswerMessageBoxes();
+            timer.Start();
+            try { body(); }
+            catch (Exception e) { error = e; }
+            finally
+            {
+                timer.Dispose();
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+            }
+        });
+        thread.SetApartmentState(ApartmentState.STA);
+        Shown.Clear();
+        Answer = text => null;
+        thread.Start();
+        if (!thread.Join(TimeSpan.FromSeconds(90))) throw new TimeoutException("the forms did not finish");
+        if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
+    }
+
+    static readonly HashSet<Form> answered = new HashSet<Form>();
+
+    static void AnswerMessageBoxes()
+    {
+        foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
+        {
+            lock (answered) if (!answered.Add(box)) continue;
+            string text = box.Text + "|" + Get<string>(box, "msgbox_text");
+            lock (Shown) Shown.Add(text);
+            DialogResult result = Answer(text) ?? (Get<MessageBoxButtons>(box, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK);
+            box.BeginInvoke((Action)(() => box.DialogResult = result));
+        }
+    }
+
+    /// <summary>The program as Program.Main starts it in function-test mode.</summary>
+    public static APPMainForm Start()
+    {
+        var main = new APPMainForm(TestArgs);
+        main.Show();
+        Application.DoEvents();
+        return main;
+    }
+
+    /// <summary>The exe's settings as a new install has them: every value empty.</summary>
+    public static void ClearSettings()
+    {
+        Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+        foreach (string key in cfa.AppSettings.Settings.AllKeys) cfa.AppSettings.Settings[key].Value = "";
+        cfa.Save();
+        ConfigurationManager.RefreshSection("appSettings");
+    }
+
+    public static T Get<T>(object owner, string field)
+    {
+        for (Type t = owner.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(field, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+            if (f != null) return (T)f.GetValue(owner);
+        }
+        throw new MissingFieldException(owner.GetType().Name, field);
+    }
+
+    public static void Click(object owner, string control)
+    {
+        object c = Get<object>(owner, control);
+        if (c is ToolStripItem item) item.PerformClick();
+        else ((Button)c).PerformClick();
+        Application.DoEvents();
+    }
+
+    public static void WaitFor(Func<bool> done, int seconds = 30)
+    {
+        DateTime end = DateTime.Now.AddSeconds(seconds);
+        while (!done())
+        {
+            if (DateTime.Now > end) throw new TimeoutException("condition not met");
+            Application.DoEvents();
+            Thread.Sleep(20);
+        }
+    }
+
+    public static bool WasShown(string part)
+    {
+        lock (Shown) return Shown.Any(s => s.Contains(part));
+    }
+}
