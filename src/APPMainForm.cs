@@ -196,7 +196,8 @@ namespace GraspNETSaleBillCopyTool
         {
             Console.WriteLine("LoadZTList");
             int ZTNumber;
-
+            FZZTDT.Clear();
+            ChangeZTMenu.DropDownItems.Clear();
 
             try
             {
@@ -343,6 +344,7 @@ namespace GraspNETSaleBillCopyTool
         private void LoadConfig()
         {
             ConfigurationManager.RefreshSection("appSettings");
+            ConfigHelper.RefreshAppSettings();
 
             Server.Text =
      SSH.DESLite(false, ConfigurationManager.AppSettings["Server"]);

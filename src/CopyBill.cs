@@ -161,7 +161,7 @@ namespace GraspNETSaleBillCopyTool
 
         bool SelectCheck(string CusID)
         {
-            DataRow[] aar_dr = CusTargetDT.Select("客户ID=" + CusID);
+            DataRow[] aar_dr = CusTargetDT.Select("客户ID='" + CusID + "'");
             if (aar_dr.Length > 0)
                 return false;
             else
@@ -212,7 +212,7 @@ namespace GraspNETSaleBillCopyTool
             {
                 if (SelectCheck(CusID))
                 {
-                    DataRow[] aar_dr_in = TempCusSouDT.Select("TypeID=" + CusID);
+                    DataRow[] aar_dr_in = TempCusSouDT.Select("TypeID='" + CusID + "'");
                     foreach (DataRow dr in aar_dr_in)
                     {
                         DataRow drn=CusTargetDT.NewRow();
@@ -313,7 +313,7 @@ namespace GraspNETSaleBillCopyTool
                 string CusID = CusTargetDGV.Rows[CusTargetDGV.CurrentCell.RowIndex].Cells[2].Value.ToString(); ;
                 if (!string.IsNullOrEmpty(CusID))
                 {
-                    string dellSQL = "客户ID=" + CusID + " ";
+                    string dellSQL = "客户ID='" + CusID + "' ";
                     DataRow[] aar_dr_in = CusTargetDT.Select(dellSQL);
                     foreach (DataRow dr in aar_dr_in)
                     {

@@ -76,9 +76,11 @@ static class UI
     public static void ClearSettings()
     {
         Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-        foreach (string key in cfa.AppSettings.Settings.AllKeys) cfa.AppSettings.Settings[key].Value = "";
+        cfa.AppSettings.Settings.Clear();
+        foreach (string key in new[] { "ConnStr", "Server", "Portal", "SQL_User", "SQL_PWD", "ZTNumber" }) cfa.AppSettings.Settings.Add(key, "");
         cfa.Save();
         ConfigurationManager.RefreshSection("appSettings");
+        ReadData.ConfigHelper.RefreshAppSettings();
     }
 
     public static T Get<T>(object owner, string field)
@@ -96,6 +98,13 @@ static class UI
         object c = Get<object>(owner, control);
         if (c is ToolStripItem item) item.PerformClick();
         else ((Button)c).PerformClick();
+        Application.DoEvents();
+    }
+
+    /// <summary>An event handler of the form, as its control raises it.</summary>
+    public static void Handle(object owner, string handler, object sender)
+    {
+        owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new[] { sender, EventArgs.Empty });
         Application.DoEvents();
     }
 
