@@ -473,14 +473,17 @@ namespace GraspNETSaleBillCopyTool
                 if (string.IsNullOrEmpty(BillVchCode))
                 {
                     MessageBox.Show("未选择来源单据");
-                    CopyControl.SelectTab(0);
+                    //在 Selecting 中直接换页会被这次切换盖过（Mono），先取消这次切换再换页
+                    e.Cancel = true;
+                    BeginInvoke((MethodInvoker)(() => CopyControl.SelectTab(0)));
 
                 }
 
                 else if (CusTargetDT.Rows.Count <= 0)
                 {
                     MessageBox.Show("未选择目标客户");
-                    CopyControl.SelectTab(1);
+                    e.Cancel = true;
+                    BeginInvoke((MethodInvoker)(() => CopyControl.SelectTab(1)));
                 }
                 else
                 {

@@ -137,4 +137,22 @@ public class ServerTests : IClassFixture<StandIn>
             Assert.Contains("[演示账套(FZ_ZT01)]", UI.Get<Label>(UI.Start(), "LogiinInfo").Text);
         });
     }
+
+    [Fact]
+    public void TheServerScriptIsSavedToTheChosenFile()
+    {
+        string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".sql");
+        UI.Run(() =>
+        {
+            UI.ClearSettings();
+            var main = UI.Start();
+            UI.Click(main, "ServerSet");
+            UI.SaveAs = file;
+            var link = UI.Get<LinkLabel>(main, "linkLabel1");
+            UI.Handle(main, "linkLabel1_LinkClicked", link, new LinkLabelLinkClickedEventArgs(link.Links[0]));
+        });
+        Assert.True(UI.WasShown("保存成功！"));
+        Assert.Equal(System.IO.File.ReadAllBytes(UI.Root + "/src/Resources/CreatePro-CopySaleBillM.sql"), System.IO.File.ReadAllBytes(file));
+        System.IO.File.Delete(file);
+    }
 }

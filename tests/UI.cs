@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Linq;
@@ -17,6 +18,8 @@ static class UI
     public static readonly List<string> Shown = new List<string>();
     /// <summary>The button each message box gets; by default its first.</summary>
     public static Func<string, DialogResult?> Answer = text => null;
+    /// <summary>The file a save dialog is given.</summary>
+    public static string SaveAs;
 
     /// <summary>The checkout: the folder that holds src/.</summary>
     public static readonly string Root = FindRoot(AppDomain.CurrentDomain.BaseDirectory);
@@ -25,10 +28,25 @@ static class UI
 
     public static readonly string[] TestArgs = { "GraspNETSaleBillCopyTool", "操作员", "-", "true" };
 
+    // Mono posts every WinForms synchronization context's work to the thread that made the first one,
+    // so all tests drive the forms on one thread that lives as long as the test run.
+    static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
+
+    static UI()
+    {
+        var thread = new Thread(() => { foreach (Action next in work.GetConsumingEnumerable()) next(); }) { IsBackground = true };
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+    }
+
     public static void Run(Action body)
     {
         Exception error = null;
-        var thread = new Thread(() =>
+        var done = new ManualResetEventSlim();
+        Shown.Clear();
+        Answer = text => null;
+        SaveAs = null;
+        work.Add(() =>
         {
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) => AnswerMessageBoxes();
@@ -39,13 +57,10 @@ static class UI
             {
                 timer.Dispose();
                 foreach (Form f in Application.OpenForms.Cast<Form>().ToList()) f.Dispose();
+                done.Set();
             }
         });
-        thread.SetApartmentState(ApartmentState.STA);
-        Shown.Clear();
-        Answer = text => null;
-        thread.Start();
-        if (!thread.Join(TimeSpan.FromSeconds(90))) throw new TimeoutException("the forms did not finish");
+        if (!done.Wait(TimeSpan.FromSeconds(90))) throw new TimeoutException("the forms did not finish");
         if (error != null) ExceptionDispatchInfo.Capture(error).Throw();
     }
 
@@ -60,6 +75,14 @@ static class UI
             lock (Shown) Shown.Add(text);
             DialogResult result = Answer(text) ?? (Get<MessageBoxButtons>(box, "msgbox_buttons") == MessageBoxButtons.YesNo ? DialogResult.Yes : DialogResult.OK);
             box.BeginInvoke((Action)(() => box.DialogResult = result));
+        }
+        foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "DialogForm" && f.Visible && SaveAs != null).ToList())
+        {
+            lock (answered) if (!answered.Add(dialog)) continue;
+            var owner = Get<FileDialog>(dialog, "owner");
+            Get<ComboBox>(owner, "fileNameComboBox").Text = SaveAs;
+            MethodInfo save = typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.NonPublic | BindingFlags.Instance);
+            dialog.BeginInvoke((Action)(() => save.Invoke(owner, new object[] { null, EventArgs.Empty })));
         }
     }
 
@@ -102,9 +125,9 @@ static class UI
     }
 
     /// <summary>An event handler of the form, as its control raises it.</summary>
-    public static void Handle(object owner, string handler, object sender)
+    public static void Handle(object owner, string handler, object sender, EventArgs args = null)
     {
-        owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new[] { sender, EventArgs.Empty });
+        owner.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(owner, new[] { sender, args ?? EventArgs.Empty });
         Application.DoEvents();
     }
 
