@@ -199,6 +199,7 @@ namespace GraspNETSaleBillCopyTool
             FZZTDT.Clear();
             ChangeZTMenu.DropDownItems.Clear();
 
+
             try
             {
                 String SQLZT = "SELECT  [rec] ,[DBName]  FROM [master].[dbo].[FZBSDataBaseState]";
