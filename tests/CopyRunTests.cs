@@ -82,8 +82,7 @@ public class CopyRunTests : IClassFixture<StandIn>
                 Assert.Single(Wizard.Codes(wizard));
                 Wizard.ClickRow(wizard, "BillList", 0, "BillList_Click");
                 Assert.Contains("单据摘要：夏季补货", UI.Get<Label>(wizard, "BillIInfo").Text);
-                var lines = (DataTable)UI.Get<DataGridView>(wizard, "BillDataList").DataSource;
-                Assert.Equal(new[] { "衬衫 5 600", "牛仔裤 3 360" }, lines.Rows.Cast<DataRow>().Select(r => r["Name"] + " " + r["数量"] + " " + r["金额"]));
+                Assert.Equal(new[] { "衬衫 5 600", "牛仔裤 3 360" }, Wizard.Lines(wizard));
             }
 
             UI.Answer = text => text.StartsWith("重复执行|") ? DialogResult.No : (DialogResult?)null;

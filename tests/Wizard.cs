@@ -25,6 +25,11 @@ static class Wizard
     public static string[] Codes(CopyBill wizard) =>
         UI.Get<DataGridView>(wizard, "BillList").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[5].Value.ToString()).ToArray();
 
+    /// <summary>The shown bill's lines: goods, quantity and total as listed.</summary>
+    public static string[] Lines(CopyBill wizard) =>
+        ((System.Data.DataTable)UI.Get<DataGridView>(wizard, "BillDataList").DataSource).Rows.Cast<System.Data.DataRow>()
+            .Select(r => r["Name"] + " " + r["数量"] + " " + r["金额"]).ToArray();
+
     /// <summary>A click on a row of a grid, handled by the wizard's own handler.</summary>
     public static void ClickRow(CopyBill wizard, string grid, int row, string handler)
     {
