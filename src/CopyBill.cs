@@ -41,6 +41,7 @@ namespace GraspNETSaleBillCopyTool
             GD.Initial_GraspSQL(DBName);
             BillList.DefaultCellStyle.Font = new System.Drawing.Font("Tahoma", 16);
             BillDataList.DefaultCellStyle.Font = new System.Drawing.Font("Tahoma", 16);
+            BillList.RowTemplate.Height = BillDataList.RowTemplate.Height = 32;    //行高容下16号字，行矮于字时Mono不画字
 
             Initialize_CusTargetDT();
             Load_CusSourceDT("00002", "2", 'D');
@@ -67,6 +68,7 @@ namespace GraspNETSaleBillCopyTool
             try
             {
                 BillList.DataSource = MSSQLH.SelectDT(FindBillSQL);
+                BillList.AutoResizeColumns();                  //Mono绑定后不按内容调列宽
 
 
             }
@@ -100,6 +102,7 @@ namespace GraspNETSaleBillCopyTool
                         FindBillDataSQL += " where vchcode=" + BillVchCode;
                         System.Console.WriteLine(FindBillDataSQL);
                         BillDataList.DataSource = MSSQLH.SelectDT(FindBillDataSQL);
+                        BillDataList.AutoResizeColumns();
 
                         BTNGotoCus.Enabled = true;
                     }
@@ -156,6 +159,7 @@ namespace GraspNETSaleBillCopyTool
             label4.Text = "源单编号: " + BillVchCode;
             CusTargetDGV.DataSource = CusTargetDT;
             CusTargetDGV.Columns["客户ID"].Visible = false;
+            CusTargetDGV.AutoResizeColumns();
         }
 
 
@@ -199,6 +203,7 @@ namespace GraspNETSaleBillCopyTool
                     CusListDGV.DataSource = TempCusSouDT;
                     CusListDGV.Columns["TypeID"].Visible = false;
                     CusListDGV.Columns["上级单位"].Visible = false;
+                    CusListDGV.AutoResizeColumns();
                     UpCus = CusListDGV.Rows[0].Cells[4].Value.ToString();
                 }
                 catch(Exception ex)
@@ -233,6 +238,7 @@ namespace GraspNETSaleBillCopyTool
             
             }
             LCusCount.Text = "已选客户:" + CusTargetDT.Rows.Count.ToString();
+            CusTargetDGV.AutoResizeColumns();
 
 
 
@@ -322,6 +328,7 @@ namespace GraspNETSaleBillCopyTool
                         CusTargetDGV.DataSource = CusTargetDT;
                     }
                     LCusCount.Text = "删除客户:" + CusTargetDT.Rows.Count.ToString();
+                    CusTargetDGV.AutoResizeColumns();
 
                 }
             }
@@ -355,6 +362,8 @@ namespace GraspNETSaleBillCopyTool
             CusTargetList.Columns["客户ID"].Visible = false;
             BillInfo.Text = BillIInfo.Text;
             BillDataDGV.DataSource = BillDataList.DataSource;
+            CusTargetList.AutoResizeColumns();
+            BillDataDGV.AutoResizeColumns();
 
         }
 
@@ -487,7 +496,7 @@ namespace GraspNETSaleBillCopyTool
                 }
                 else
                 {
-                    Initial_MainProgram();
+                    BeginInvoke((MethodInvoker)Initial_MainProgram);    //页显示时Mono重建列，换页后再设
                 }
 
 

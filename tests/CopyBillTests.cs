@@ -16,6 +16,8 @@ public class CopyBillTests : IClassFixture<StandIn>
             var wizard = Wizard.Open(UI.Start());
             Wizard.Find(wizard, "", "", Wizard.BillDay);
             Assert.Equal(new[] { "2001", "2002" }, Wizard.Codes(wizard));
+            var bills = UI.Get<DataGridView>(wizard, "BillList");
+            Assert.True(bills.Columns[1].Width >= TextRenderer.MeasureText("XS-2026-08-01-0001", bills.DefaultCellStyle.Font).Width);
             Wizard.Find(wizard, "李四", "", Wizard.BillDay);
             Assert.Equal(new[] { "2002" }, Wizard.Codes(wizard));
             Wizard.Find(wizard, "", "0001", Wizard.BillDay.AddDays(1));
