@@ -137,6 +137,7 @@ namespace GraspNETSaleBillCopyTool
                 if (MessageBox.Show(BillIInfo.Text + "\n 是否继续", "原单确认", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     CopyControl.SelectTab(1);
+                    CusListDGV.AutoResizeColumns();
 
                     Initialize_CusTargetDT();
                     Initial_MainProgram();
