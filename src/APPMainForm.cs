@@ -258,7 +258,7 @@ namespace GraspNETSaleBillCopyTool
             ChangeZT(ZTNumber, true);
 
 
-            newForm(new CopyBill(this, MSSQLH,DBName), this);
+            if (MdiChildren.Length == 0) newForm(new CopyBill(this, MSSQLH,DBName), this);
 
         }
         /// <summary>
@@ -421,7 +421,7 @@ namespace GraspNETSaleBillCopyTool
                 SqlCommand Com = new SqlCommand(sql, Conn);
                 Com.CommandTimeout = 20;
                 Console.WriteLine("SQL Com1:" + Com.ExecuteScalar());
-                Int32 GetRecordsCount = (Int32)Com.ExecuteScalar();
+                Int32 GetRecordsCount = (Com.ExecuteScalar() as Int32?) ?? 0;
 
                 if (GetRecordsCount <= 1)
                 {

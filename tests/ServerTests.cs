@@ -46,9 +46,10 @@ public class ServerTests : IClassFixture<StandIn>
             Assert.Equal("127.0.0.1", UI.Get<TextBox>(main, "Server").Text);
             Assert.Equal(StandIn.User, UI.Get<TextBox>(main, "SQL_User").Text);
 
-            // Saving again while connected lists each account set once.
+            // Saving again while connected lists each account set once and opens no second wizard.
             UI.Click(main, "BTNSaveLink");
             Assert.Equal(2, UI.Get<ToolStripMenuItem>(main, "ChangeZTMenu").DropDownItems.Count);
+            Assert.Single(main.MdiChildren.OfType<CopyBill>());
         });
     }
 
