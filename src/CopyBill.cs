@@ -105,16 +105,12 @@ namespace GraspNETSaleBillCopyTool
                         BillDataList.AutoResizeColumns();
 
                         BTNGotoCus.Enabled = true;
+                        AMF.ShowMSG("单据明细加载成功");
                     }
                     catch (Exception ex)
                     {
                         AMF.ShowMSG(ex.Message);
                         BTNGotoCus.Enabled = false;
-                    }
-                    finally
-                    {
-                        AMF.ShowMSG("单据明细加载成功");
-
                     }
 
 
@@ -273,7 +269,9 @@ namespace GraspNETSaleBillCopyTool
             {
                 foreach (DataGridViewRow dr in CusListDGV.Rows)
                 {
-                    Load_CusSourceDT(dr.Cells[3].Value.ToString(), dr.Cells[2].Value.ToString(), 'D');
+                    //只添加末级客户，分类行会换掉正在遍历的列表
+                    if (dr.Cells[2].Value.ToString() == "0")
+                        Load_CusSourceDT(dr.Cells[3].Value.ToString(), dr.Cells[2].Value.ToString(), 'D');
                 }
             }
 
@@ -289,6 +287,7 @@ namespace GraspNETSaleBillCopyTool
                     string isEndType = CusListDGV.Rows[counter].Cells[2].Value.ToString(); ;
 
                     Load_CusSourceDT(CusID, isEndType, 'D');
+                    if (isEndType != "0") break;    //进入分类后列表已换，余下的行号不再对应
 
                 }
             }
@@ -315,7 +314,7 @@ namespace GraspNETSaleBillCopyTool
         }
         private void Delete_Click(object sender, EventArgs e)
         {
-            if(CusTargetDT.Rows.Count>0)
+            if(CusTargetDT.Rows.Count>0 && CusTargetDGV.CurrentCell != null)
             {
                 string CusID = CusTargetDGV.Rows[CusTargetDGV.CurrentCell.RowIndex].Cells[2].Value.ToString(); ;
                 if (!string.IsNullOrEmpty(CusID))
@@ -477,6 +476,7 @@ namespace GraspNETSaleBillCopyTool
 
 
             int nBefore = CopyControl.SelectedIndex;
+            if (BGWCopyBill.IsBusy) { e.Cancel = true; return; }   //复制进行中不离开执行页，客户表不能改动
 
             if (e.TabPageIndex == 2)
             {

@@ -94,11 +94,24 @@ public class CopyBillTests : IClassFixture<StandIn>
             UI.Click(wizard, "Add");
             Assert.Equal("已选客户:3", count.Text);
 
+            // The category row stays where it is: only the customers beside it are added.
+            UI.Click(wizard, "AddAll");
+            Assert.Equal(new[] { "华东区客户", "张三服饰店", "李四商行" }, Wizard.Customers(wizard, "CusListDGV"));
+            Assert.Equal("已选客户:4", count.Text);
+
+            // Back from step 3 no target row is chosen yet: removing waits for one.
+            var tabs = UI.Get<TabControl>(wizard, "CopyControl");
+            tabs.SelectedIndex = 2;
+            tabs.SelectedIndex = 1;
+            Application.DoEvents();
+            UI.Click(wizard, "Delete");
+            Assert.Equal("已选客户:4", count.Text);
+
             var target = UI.Get<DataGridView>(wizard, "CusTargetDGV");
             target.CurrentCell = target.Rows[0].Cells[0];
             UI.Click(wizard, "Delete");
-            Assert.Equal(new[] { "杭州赵六服饰", "李四商行" }, Wizard.Customers(wizard, "CusTargetDGV"));
-            Assert.Equal("删除客户:2", count.Text);
+            Assert.Equal(new[] { "杭州赵六服饰", "李四商行", "张三服饰店" }, Wizard.Customers(wizard, "CusTargetDGV"));
+            Assert.Equal("删除客户:3", count.Text);
 
             UI.Click(wizard, "DeleteAll");
             Assert.Empty(Wizard.Customers(wizard, "CusTargetDGV"));
