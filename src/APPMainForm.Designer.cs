@@ -39,7 +39,7 @@ namespace GraspNETSaleBillCopyTool
             this.statusStrip = new System.Windows.Forms.StatusStrip();
             this.toolStripStatusLabel = new System.Windows.Forms.ToolStripStatusLabel();
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
-            this.LogiinInfo = new System.Windows.Forms.Label();
+            this.LoginInfo = new System.Windows.Forms.Label();
             this.PanelServerSetting = new System.Windows.Forms.Panel();
             this.linkLabel1 = new System.Windows.Forms.LinkLabel();
             this.BTNQuitSetting = new System.Windows.Forms.Button();
@@ -157,15 +157,15 @@ namespace GraspNETSaleBillCopyTool
             this.toolStripStatusLabel.Size = new System.Drawing.Size(46, 24);
             this.toolStripStatusLabel.Text = "状态";
             // 
-            // LogiinInfo
+            // LoginInfo
             // 
-            this.LogiinInfo.AutoSize = true;
-            this.LogiinInfo.Location = new System.Drawing.Point(722, 14);
-            this.LogiinInfo.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.LogiinInfo.Name = "LogiinInfo";
-            this.LogiinInfo.Size = new System.Drawing.Size(62, 18);
-            this.LogiinInfo.TabIndex = 4;
-            this.LogiinInfo.Text = "label1";
+            this.LoginInfo.AutoSize = true;
+            this.LoginInfo.Location = new System.Drawing.Point(722, 14);
+            this.LoginInfo.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.LoginInfo.Name = "LoginInfo";
+            this.LoginInfo.Size = new System.Drawing.Size(62, 18);
+            this.LoginInfo.TabIndex = 4;
+            this.LoginInfo.Text = "label1";
             // 
             // PanelServerSetting
             // 
@@ -309,7 +309,7 @@ namespace GraspNETSaleBillCopyTool
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1512, 1038);
             this.Controls.Add(this.PanelServerSetting);
-            this.Controls.Add(this.LogiinInfo);
+            this.Controls.Add(this.LoginInfo);
             this.Controls.Add(this.statusStrip);
             this.Controls.Add(this.menuStrip);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
@@ -344,7 +344,7 @@ namespace GraspNETSaleBillCopyTool
         private System.Windows.Forms.ToolStripMenuItem indexToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem searchToolStripMenuItem;
         private System.Windows.Forms.ToolTip toolTip;
-        private System.Windows.Forms.Label LogiinInfo;
+        private System.Windows.Forms.Label LoginInfo;
         private System.Windows.Forms.ToolStripMenuItem OpenNewRun;
         private System.Windows.Forms.ToolStripMenuItem ConnectServer;
         private System.Windows.Forms.ToolStripMenuItem ServerSet;

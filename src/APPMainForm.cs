@@ -165,7 +165,7 @@ namespace GraspNETSaleBillCopyTool
         {
             ChangeZTMenu.Enabled = false;
             OpenNewRun.Enabled = false;
-            LogiinInfo.Text = "服务器连接失败，请检查网络设置";
+            LoginInfo.Text = "服务器连接失败，请检查网络设置";
 
 
         }
@@ -175,7 +175,7 @@ namespace GraspNETSaleBillCopyTool
             {
                 String sql = "select '连接成功' as linked  from [master].[dbo].[FznetZT]";
 
-                String readdt = MSSQLH.ReadSigleValue(sql) as String;
+                String readdt = MSSQLH.ReadSingleValue(sql) as String;
                 ShowMSG("网络连接测试：" + readdt);
             }
             catch (Exception msg)
@@ -210,7 +210,7 @@ namespace GraspNETSaleBillCopyTool
                     DataRow Zt = FZZTDT.NewRow();
                     string sql = @"select ZTName from [" + ((string)DR["DBName"]).Replace("]", "]]") + "].[dbo].[FZBSXIWAZTInfo]";
 
-                    String Ztname = MSSQLH.ReadSigleValue(sql) as String;
+                    String Ztname = MSSQLH.ReadSingleValue(sql) as String;
                     Zt["rec"] = (Int32)DR["rec"];
                     Zt["DBName"] = (string)DR["DBName"];
                     Zt["ZTName"] = Ztname;
@@ -324,7 +324,7 @@ namespace GraspNETSaleBillCopyTool
                     cfa.AppSettings.Settings["ZTNumber"].Value = DR["REC"].ToString();
                     cfa.Save();
 
-                    LogiinInfo.Text = "当前服务器：[" + SSH.DESLite(false, ConfigurationManager.AppSettings["Server"]) + "]   当前账套: [" + (string)DR["ZTName"] + "(" + DBName + ")]   当前操作员: [" + UserName + "]";
+                    LoginInfo.Text = "当前服务器：[" + SSH.DESLite(false, ConfigurationManager.AppSettings["Server"]) + "]   当前账套: [" + (string)DR["ZTName"] + "(" + DBName + ")]   当前操作员: [" + UserName + "]";
 
 
                     NOZT = true;

@@ -56,7 +56,7 @@ namespace GraspNETSaleBillCopyTool
                 // FormatException, which the catch below shows and returns.
                 sql = sql + " where a.Vchcode=" + long.Parse(_vchcode) + " ";
 
-                SqlDataReader Billreader = MSSQLH.ReadSigleRow(sql);
+                SqlDataReader Billreader = MSSQLH.ReadSingleRow(sql);
                 string MString = "";
                 if (Billreader.HasRows)
                 {

@@ -80,7 +80,7 @@ public class ServerTests : IClassFixture<StandIn>
             var main = UI.Start();
             var sets = UI.Get<ToolStripMenuItem>(main, "ChangeZTMenu").DropDownItems.Cast<ToolStripItem>().Select(i => i.Text);
             Assert.Equal(new[] { "演示账套(FZ_ZT01)", "服装总店(FZ_ZT02)" }, sets);
-            Assert.Equal("当前服务器：[127.0.0.1]   当前账套: [服装总店(FZ_ZT02)]   当前操作员: [功能测试]", UI.Get<Label>(main, "LogiinInfo").Text);
+            Assert.Equal("当前服务器：[127.0.0.1]   当前账套: [服装总店(FZ_ZT02)]   当前操作员: [功能测试]", UI.Get<Label>(main, "LoginInfo").Text);
             Assert.Single(main.MdiChildren.OfType<CopyBill>());
             Assert.Empty(UI.Shown);
         });
@@ -124,7 +124,7 @@ public class ServerTests : IClassFixture<StandIn>
             UI.Get<ToolStripMenuItem>(main, "ChangeZTMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "演示账套(FZ_ZT01)").PerformClick();
 
             Assert.True(UI.WasShown("切换账套|当前连接账套库为：演示账套(FZ_ZT01)"));
-            Assert.Contains("[演示账套(FZ_ZT01)]", UI.Get<Label>(main, "LogiinInfo").Text);
+            Assert.Contains("[演示账套(FZ_ZT01)]", UI.Get<Label>(main, "LoginInfo").Text);
             ConfigHelper.RefreshAppSettings();
             Assert.Equal("1", ConfigurationManager.AppSettings["ZTNumber"]);
 
@@ -135,7 +135,7 @@ public class ServerTests : IClassFixture<StandIn>
             Assert.Equal(new[] { "1001" }, Wizard.Codes(wizards.Last()));
 
             main.Dispose();
-            Assert.Contains("[演示账套(FZ_ZT01)]", UI.Get<Label>(UI.Start(), "LogiinInfo").Text);
+            Assert.Contains("[演示账套(FZ_ZT01)]", UI.Get<Label>(UI.Start(), "LoginInfo").Text);
         });
     }
 

@@ -18,7 +18,7 @@ public class StartTests
             Assert.Contains("功能测试", main.Text);
             Assert.False(UI.Get<ToolStripMenuItem>(main, "ChangeZTMenu").Enabled);
             Assert.False(UI.Get<ToolStripMenuItem>(main, "OpenNewRun").Enabled);
-            Assert.Equal("服务器连接失败，请检查网络设置", UI.Get<Label>(main, "LogiinInfo").Text);
+            Assert.Equal("服务器连接失败，请检查网络设置", UI.Get<Label>(main, "LoginInfo").Text);
         });
     }
 

@@ -21,7 +21,7 @@ namespace ReadData
         /// <summary>
         /// 第一行第一列
         /// </summary>
-        public object ReadSigleValue(string sql)
+        public object ReadSingleValue(string sql)
         {
             using (SqlCommand Com = new SqlCommand(sql, MSSQLConn))
             {
@@ -42,7 +42,7 @@ namespace ReadData
         /// <summary>
         /// 由调用者关闭
         /// </summary>
-        public SqlDataReader ReadSigleRow(string sql)
+        public SqlDataReader ReadSingleRow(string sql)
         {
             return new SqlCommand(sql, MSSQLConn).ExecuteReader();
         }
