@@ -41,7 +41,7 @@ namespace GraspNETSaleBillCopyTool
             this.toolTip = new System.Windows.Forms.ToolTip(this.components);
             this.LoginInfo = new System.Windows.Forms.Label();
             this.PanelServerSetting = new System.Windows.Forms.Panel();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
+            this.ServerScriptLink = new System.Windows.Forms.LinkLabel();
             this.BTNQuitSetting = new System.Windows.Forms.Button();
             this.BTNSaveLink = new System.Windows.Forms.Button();
             this.label4 = new System.Windows.Forms.Label();
@@ -171,7 +171,7 @@ namespace GraspNETSaleBillCopyTool
             // 
             this.PanelServerSetting.Anchor = System.Windows.Forms.AnchorStyles.Top;
             this.PanelServerSetting.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
-            this.PanelServerSetting.Controls.Add(this.linkLabel1);
+            this.PanelServerSetting.Controls.Add(this.ServerScriptLink);
             this.PanelServerSetting.Controls.Add(this.BTNQuitSetting);
             this.PanelServerSetting.Controls.Add(this.BTNSaveLink);
             this.PanelServerSetting.Controls.Add(this.label4);
@@ -188,17 +188,17 @@ namespace GraspNETSaleBillCopyTool
             this.PanelServerSetting.TabIndex = 6;
             this.PanelServerSetting.Visible = false;
             // 
-            // linkLabel1
+            // ServerScriptLink
             // 
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(23, 22);
-            this.linkLabel1.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(134, 18);
-            this.linkLabel1.TabIndex = 21;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "获取服务器脚本";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.ServerScriptLink.AutoSize = true;
+            this.ServerScriptLink.Location = new System.Drawing.Point(23, 22);
+            this.ServerScriptLink.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.ServerScriptLink.Name = "ServerScriptLink";
+            this.ServerScriptLink.Size = new System.Drawing.Size(134, 18);
+            this.ServerScriptLink.TabIndex = 21;
+            this.ServerScriptLink.TabStop = true;
+            this.ServerScriptLink.Text = "获取服务器脚本";
+            this.ServerScriptLink.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.ServerScriptLink_LinkClicked);
             // 
             // BTNQuitSetting
             // 
@@ -349,7 +349,7 @@ namespace GraspNETSaleBillCopyTool
         private System.Windows.Forms.ToolStripMenuItem ConnectServer;
         private System.Windows.Forms.ToolStripMenuItem ServerSet;
         private System.Windows.Forms.Panel PanelServerSetting;
-        private System.Windows.Forms.LinkLabel linkLabel1;
+        private System.Windows.Forms.LinkLabel ServerScriptLink;
         private System.Windows.Forms.Button BTNQuitSetting;
         private System.Windows.Forms.Button BTNSaveLink;
         private System.Windows.Forms.Label label4;

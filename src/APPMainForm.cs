@@ -307,7 +307,7 @@ namespace GraspNETSaleBillCopyTool
         private void ChangeZT(Int32 ZTNumber, bool isFirstLoad)
         {
 
-            bool NOZT = false;
+            bool FoundZT = false;
             String message = "";
             foreach (DataRow DR in FZZTDT.Rows)
             {
@@ -327,11 +327,11 @@ namespace GraspNETSaleBillCopyTool
                     LoginInfo.Text = "当前服务器：[" + SSH.DESLite(false, ConfigurationManager.AppSettings["Server"]) + "]   当前账套: [" + (string)DR["ZTName"] + "(" + DBName + ")]   当前操作员: [" + UserName + "]";
 
 
-                    NOZT = true;
+                    FoundZT = true;
 
                 }
             }
-            if (!NOZT) message = "账套切换错误 \n  未找到对应账套";
+            if (!FoundZT) message = "账套切换错误 \n  未找到对应账套";
 
             if (!isFirstLoad) MessageBox.Show(message, "切换账套", MessageBoxButtons.OK);
 
@@ -421,9 +421,9 @@ namespace GraspNETSaleBillCopyTool
                 SqlCommand Com = new SqlCommand(sql, Conn);
                 Com.CommandTimeout = 20;
                 Console.WriteLine("SQL Com1:" + Com.ExecuteScalar());
-                Int32 GetRecordsCount = (Com.ExecuteScalar() as Int32?) ?? 0;
+                Int32 MaxZTRec = (Com.ExecuteScalar() as Int32?) ?? 0;
 
-                if (GetRecordsCount <= 1)
+                if (MaxZTRec <= 1)
                 {
                     MessageBox.Show(@"服务器未初始化！
  未找到服装.net账套，请联系管理员", "服务器错误", MessageBoxButtons.OK);
@@ -456,7 +456,7 @@ namespace GraspNETSaleBillCopyTool
             PanelServerSetting.Enabled = false;
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void ServerScriptLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             FileHelper fh = new FileHelper();
             SaveFileDialog savefile = new SaveFileDialog();
@@ -465,7 +465,7 @@ namespace GraspNETSaleBillCopyTool
             if (savefile.ShowDialog() == DialogResult.OK)
             {
                 string oldfile = savefile.FileName;//保存文件的时候的文件全路径
-                string AssemblyName = Assembly.GetExecutingAssembly().GetName().Name.ToString();
+                string AssemblyName = Assembly.GetExecutingAssembly().GetName().Name;
                 string ResourcesName = AssemblyName + ".Resources.CreatePro-CopySaleBillM.sql";
                 Assembly myAssembly = Assembly.GetExecutingAssembly();
                 Stream SourceStream = myAssembly.GetManifestResourceStream(ResourcesName);

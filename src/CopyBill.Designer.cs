@@ -41,9 +41,9 @@ namespace GraspNETSaleBillCopyTool
             this.BillList = new System.Windows.Forms.DataGridView();
             this.CusName = new System.Windows.Forms.TextBox();
             this.FindBill = new System.Windows.Forms.Button();
-            this.BillIInfo = new System.Windows.Forms.Label();
+            this.SelectedBillInfo = new System.Windows.Forms.Label();
             this.TPCus = new System.Windows.Forms.TabPage();
-            this.label4 = new System.Windows.Forms.Label();
+            this.LBillCode = new System.Windows.Forms.Label();
             this.LCusCount = new System.Windows.Forms.Label();
             this.BillCusClass = new System.Windows.Forms.Button();
             this.BTNGotoDo = new System.Windows.Forms.Button();
@@ -102,7 +102,7 @@ namespace GraspNETSaleBillCopyTool
             this.TPBill.Controls.Add(this.BillList);
             this.TPBill.Controls.Add(this.CusName);
             this.TPBill.Controls.Add(this.FindBill);
-            this.TPBill.Controls.Add(this.BillIInfo);
+            this.TPBill.Controls.Add(this.SelectedBillInfo);
             this.TPBill.Location = new System.Drawing.Point(4, 28);
             this.TPBill.Name = "TPBill";
             this.TPBill.Padding = new System.Windows.Forms.Padding(3);
@@ -237,20 +237,20 @@ namespace GraspNETSaleBillCopyTool
             this.FindBill.UseVisualStyleBackColor = true;
             this.FindBill.Click += new System.EventHandler(this.FindBill_Click);
             // 
-            // BillIInfo
+            // SelectedBillInfo
             // 
-            this.BillIInfo.AutoSize = true;
-            this.BillIInfo.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
-            this.BillIInfo.Location = new System.Drawing.Point(697, 20);
-            this.BillIInfo.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.BillIInfo.Name = "BillIInfo";
-            this.BillIInfo.Size = new System.Drawing.Size(94, 21);
-            this.BillIInfo.TabIndex = 19;
-            this.BillIInfo.Text = "单据信息";
+            this.SelectedBillInfo.AutoSize = true;
+            this.SelectedBillInfo.Font = new System.Drawing.Font("宋体", 10.5F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(134)));
+            this.SelectedBillInfo.Location = new System.Drawing.Point(697, 20);
+            this.SelectedBillInfo.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.SelectedBillInfo.Name = "SelectedBillInfo";
+            this.SelectedBillInfo.Size = new System.Drawing.Size(94, 21);
+            this.SelectedBillInfo.TabIndex = 19;
+            this.SelectedBillInfo.Text = "单据信息";
             // 
             // TPCus
             // 
-            this.TPCus.Controls.Add(this.label4);
+            this.TPCus.Controls.Add(this.LBillCode);
             this.TPCus.Controls.Add(this.LCusCount);
             this.TPCus.Controls.Add(this.BillCusClass);
             this.TPCus.Controls.Add(this.BTNGotoDo);
@@ -269,14 +269,14 @@ namespace GraspNETSaleBillCopyTool
             this.TPCus.Text = "选择客户";
             this.TPCus.UseVisualStyleBackColor = true;
             // 
-            // label4
+            // LBillCode
             // 
-            this.label4.AutoSize = true;
-            this.label4.Location = new System.Drawing.Point(400, 22);
-            this.label4.Name = "label4";
-            this.label4.Size = new System.Drawing.Size(98, 18);
-            this.label4.TabIndex = 25;
-            this.label4.Text = "单据编号：";
+            this.LBillCode.AutoSize = true;
+            this.LBillCode.Location = new System.Drawing.Point(400, 22);
+            this.LBillCode.Name = "LBillCode";
+            this.LBillCode.Size = new System.Drawing.Size(98, 18);
+            this.LBillCode.TabIndex = 25;
+            this.LBillCode.Text = "单据编号：";
             // 
             // LCusCount
             // 
@@ -553,7 +553,7 @@ namespace GraspNETSaleBillCopyTool
         private System.Windows.Forms.DataGridView BillList;
         private System.Windows.Forms.TextBox CusName;
         private System.Windows.Forms.Button FindBill;
-        private System.Windows.Forms.Label BillIInfo;
+        private System.Windows.Forms.Label SelectedBillInfo;
         private System.Windows.Forms.Label LCusCount;
         private System.Windows.Forms.Button BillCusClass;
         private System.Windows.Forms.Button BTNGotoDo;
@@ -564,7 +564,7 @@ namespace GraspNETSaleBillCopyTool
         private System.Windows.Forms.Button CusBack;
         private System.Windows.Forms.DataGridView CusTargetDGV;
         private System.Windows.Forms.DataGridView CusListDGV;
-        private System.Windows.Forms.Label label4;
+        private System.Windows.Forms.Label LBillCode;
         private System.Windows.Forms.Button RunProgram;
         private System.Windows.Forms.ProgressBar PBCopyBill;
         private System.Windows.Forms.RichTextBox RunMessage;

@@ -87,7 +87,7 @@ namespace GraspNETSaleBillCopyTool
                 if (!string.IsNullOrEmpty(BillList.Rows[BillList.CurrentCell.RowIndex].Cells[5].Value.ToString()))
                 {
                     BillVchCode = BillList.Rows[BillList.CurrentCell.RowIndex].Cells[5].Value.ToString();
-                    BillIInfo.Text = GD.LoadBill(MSSQLH, BillVchCode);
+                    SelectedBillInfo.Text = GD.LoadBill(MSSQLH, BillVchCode);
                     try
                     {
                         string FindBillDataSQL;
@@ -130,7 +130,7 @@ namespace GraspNETSaleBillCopyTool
             //如果已经选择单据
             else
             {
-                if (MessageBox.Show(BillIInfo.Text + "\n 是否继续", "原单确认", MessageBoxButtons.OKCancel) == DialogResult.OK)
+                if (MessageBox.Show(SelectedBillInfo.Text + "\n 是否继续", "原单确认", MessageBoxButtons.OKCancel) == DialogResult.OK)
                 {
                     CopyControl.SelectTab(1);
                     CusListDGV.AutoResizeColumns();
@@ -153,7 +153,7 @@ namespace GraspNETSaleBillCopyTool
 
         private void Initialize_CusTargetDT()
         {
-            label4.Text = "源单编号: " + BillVchCode;
+            LBillCode.Text = "源单编号: " + BillVchCode;
             CusTargetDGV.DataSource = CusTargetDT;
             CusTargetDGV.Columns["客户ID"].Visible = false;
             CusTargetDGV.AutoResizeColumns();
@@ -283,8 +283,8 @@ namespace GraspNETSaleBillCopyTool
             {
                 if (CusListDGV.Rows[counter].Selected)  //判断行是否被选中
                 {
-                    string CusID = CusListDGV.Rows[counter].Cells[3].Value.ToString(); ;
-                    string isEndType = CusListDGV.Rows[counter].Cells[2].Value.ToString(); ;
+                    string CusID = CusListDGV.Rows[counter].Cells[3].Value.ToString();
+                    string isEndType = CusListDGV.Rows[counter].Cells[2].Value.ToString();
 
                     Load_CusSourceDT(CusID, isEndType, 'D');
                     if (isEndType != "0") break;    //进入分类后列表已换，余下的行号不再对应
@@ -316,7 +316,7 @@ namespace GraspNETSaleBillCopyTool
         {
             if(CusTargetDT.Rows.Count>0 && CusTargetDGV.CurrentCell != null)
             {
-                string CusID = CusTargetDGV.Rows[CusTargetDGV.CurrentCell.RowIndex].Cells[2].Value.ToString(); ;
+                string CusID = CusTargetDGV.Rows[CusTargetDGV.CurrentCell.RowIndex].Cells[2].Value.ToString();
                 if (!string.IsNullOrEmpty(CusID))
                 {
                     string dellSQL = "客户ID='" + CusID + "' ";
@@ -360,7 +360,7 @@ namespace GraspNETSaleBillCopyTool
         {
             CusTargetList.DataSource = CusTargetDT;
             CusTargetList.Columns["客户ID"].Visible = false;
-            BillInfo.Text = BillIInfo.Text;
+            BillInfo.Text = SelectedBillInfo.Text;
             BillDataDGV.DataSource = BillDataList.DataSource;
             CusTargetList.AutoResizeColumns();
             BillDataDGV.AutoResizeColumns();
@@ -415,12 +415,12 @@ namespace GraspNETSaleBillCopyTool
 
         void BGWCopyBill_DoWork(object sender, DoWorkEventArgs e)
         {
-            int[] nRepeatTimes = new int[4] { CusTargetDT.Rows.Count, 0, 0, 0 };
+            int[] nTaskCounts = new int[4] { CusTargetDT.Rows.Count, 0, 0, 0 };
              foreach (DataRow dr in CusTargetDT.Rows)
             {
                 string CusID = (string)dr["客户ID"];
 
-                nRepeatTimes[1]++;
+                nTaskCounts[1]++;
                 //生成内码，使用时间戳
                 DateTime time1 = DateTime.Now;
                 Random Numkeys = new Random();
@@ -431,29 +431,28 @@ namespace GraspNETSaleBillCopyTool
                 {
 
                     string SQLExe = "use " + DBName + "  exec  " + GD.ExecName + "  @Vchcode=" + BillVchCode + ",@Vchtype=11,@VchcodeNew=" + NewCode + ",@OperID='00000',@BtypeID='" + CusID + "'";
-                    int aint_recordsEffected = 0;
-                    aint_recordsEffected = MSSQLH.DoExe(SQLExe);
-                    nRepeatTimes[2]++;
-                    GD.RunningMessage = "执行成功:" + nRepeatTimes[1] + "/" + nRepeatTimes[0] + "|" + dr["客户名称"] + " 添加完成!\n";
+                    MSSQLH.DoExe(SQLExe);
+                    nTaskCounts[2]++;
+                    GD.RunningMessage = "执行成功:" + nTaskCounts[1] + "/" + nTaskCounts[0] + "|" + dr["客户名称"] + " 添加完成!\n";
 
                 }
                 catch (Exception ex)
                 {
-                    nRepeatTimes[3]++;
+                    nTaskCounts[3]++;
                     MessageBox.Show(ex.Message);
-                    GD.RunningMessage = "执行错误:" + nRepeatTimes[1] + "/" + nRepeatTimes[0] + "|" + dr["客户名称"] + " 添加失败!\n";
-                    GD.RunningError = "执行错误:" + DateTime.Now.ToString() + "|" + nRepeatTimes[1] + "/" + nRepeatTimes[0] + "|" + dr["客户名称"] + " 添加失败！ |" + ex.Message;
+                    GD.RunningMessage = "执行错误:" + nTaskCounts[1] + "/" + nTaskCounts[0] + "|" + dr["客户名称"] + " 添加失败!\n";
+                    GD.RunningError = "执行错误:" + DateTime.Now.ToString() + "|" + nTaskCounts[1] + "/" + nTaskCounts[0] + "|" + dr["客户名称"] + " 添加失败！ |" + ex.Message;
                 }
                 finally
                 {
                     RunCheck = false;
 
-                    BGWCopyBill.ReportProgress(nRepeatTimes[1] * 100 / nRepeatTimes[0]);
+                    BGWCopyBill.ReportProgress(nTaskCounts[1] * 100 / nTaskCounts[0]);
                     Thread.Sleep(600);
                 }
             }
             Thread.Sleep(100);
-            e.Result = nRepeatTimes;
+            e.Result = nTaskCounts;
         }
         void BGWCopyBill_ProgressChanged(object sender, ProgressChangedEventArgs e)
         {
@@ -464,10 +463,10 @@ namespace GraspNETSaleBillCopyTool
 
         void BGWCopyBill_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            int[] aint_resultPlus = (int[])e.Result;
+            int[] aint_taskCounts = (int[])e.Result;
             PBCopyBill.Value = 100;
             RunProgram.Enabled = true;
-            MessageBox.Show("任务总数：" + aint_resultPlus[0] + "\n任务执行：" + aint_resultPlus[1] + "\n成功总数：" + aint_resultPlus[2] + "\n失败总数：" + aint_resultPlus[3] + "\n",
+            MessageBox.Show("任务总数：" + aint_taskCounts[0] + "\n任务执行：" + aint_taskCounts[1] + "\n成功总数：" + aint_taskCounts[2] + "\n失败总数：" + aint_taskCounts[3] + "\n",
                 "任务执行完成", MessageBoxButtons.OK);
         }
 
@@ -475,7 +474,6 @@ namespace GraspNETSaleBillCopyTool
         {
 
 
-            int nBefore = CopyControl.SelectedIndex;
             if (BGWCopyBill.IsBusy) { e.Cancel = true; return; }   //复制进行中不离开执行页，客户表不能改动
 
             if (e.TabPageIndex == 2)

@@ -47,14 +47,12 @@ namespace GraspNETSaleBillCopyTool
 
 
         public string LoadBill(MSSQLHelper MSSQLH, string _BillVchCode) {
-            string _vchcode = _BillVchCode;
-            string data = "";
             try
             {
                 string sql = SQL_BillMain + SQL_BillTable;
                 // long.Parse lets only a whole number into the query text; anything else throws
                 // FormatException, which the catch below shows and returns.
-                sql = sql + " where a.Vchcode=" + long.Parse(_vchcode) + " ";
+                sql = sql + " where a.Vchcode=" + long.Parse(_BillVchCode) + " ";
 
                 SqlDataReader Billreader = MSSQLH.ReadSingleRow(sql);
                 string MString = "";
@@ -74,9 +72,8 @@ namespace GraspNETSaleBillCopyTool
 
                     }
                 }
-                data = MString;
                 Billreader.Close();
-                return data;
+                return MString;
             } catch (Exception e) {
                 MessageBox.Show(e.Message, "单据信息加载错误", MessageBoxButtons.OK);
                 // The error text is returned in place of bill text, so callers cannot tell the two

@@ -31,7 +31,7 @@ public class CopyBillTests : IClassFixture<StandIn>
 
             Wizard.ClickRow(wizard, "BillList", 0, "BillList_Click");
             Assert.Equal("单据日期：" + new System.DateTime(2026, 8, 1, 10, 0, 0) + "\n单据编号：XS-2026-08-01-0001\n客户名称：张三服饰\n单据摘要：夏季补货\n单据金额：960",
-                UI.Get<Label>(wizard, "BillIInfo").Text);
+                UI.Get<Label>(wizard, "SelectedBillInfo").Text);
             Assert.Equal(new[] { "衬衫 5 600", "牛仔裤 3 360" }, Wizard.Lines(wizard));
             Assert.True(UI.Get<Button>(wizard, "BTNGotoCus").Enabled);
         });

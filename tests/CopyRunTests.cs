@@ -53,7 +53,7 @@ public class CopyRunTests : IClassFixture<StandIn>
 
             AtRun(main);
             Assert.Equal(2, tabs.SelectedIndex);
-            Assert.Equal(UI.Get<Label>(wizard, "BillIInfo").Text, UI.Get<Label>(wizard, "BillInfo").Text);
+            Assert.Equal(UI.Get<Label>(wizard, "SelectedBillInfo").Text, UI.Get<Label>(wizard, "BillInfo").Text);
             Assert.Equal(2, ((DataTable)UI.Get<DataGridView>(wizard, "BillDataDGV").DataSource).Rows.Count);
             Assert.Equal(new[] { "上海王五服装", "杭州赵六服饰" }, Wizard.Customers(wizard, "CusTargetList"));
         });
@@ -81,7 +81,7 @@ public class CopyRunTests : IClassFixture<StandIn>
                 Wizard.Find(wizard, customer, "0001", Wizard.BillDay);
                 Assert.Single(Wizard.Codes(wizard));
                 Wizard.ClickRow(wizard, "BillList", 0, "BillList_Click");
-                Assert.Contains("单据摘要：夏季补货", UI.Get<Label>(wizard, "BillIInfo").Text);
+                Assert.Contains("单据摘要：夏季补货", UI.Get<Label>(wizard, "SelectedBillInfo").Text);
                 Assert.Equal(new[] { "衬衫 5 600", "牛仔裤 3 360" }, Wizard.Lines(wizard));
             }
 

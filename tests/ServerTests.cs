@@ -149,8 +149,8 @@ public class ServerTests : IClassFixture<StandIn>
             var main = UI.Start();
             UI.Click(main, "ServerSet");
             UI.SaveAs = file;
-            var link = UI.Get<LinkLabel>(main, "linkLabel1");
-            UI.Handle(main, "linkLabel1_LinkClicked", link, new LinkLabelLinkClickedEventArgs(link.Links[0]));
+            var link = UI.Get<LinkLabel>(main, "ServerScriptLink");
+            UI.Handle(main, "ServerScriptLink_LinkClicked", link, new LinkLabelLinkClickedEventArgs(link.Links[0]));
         });
         Assert.True(UI.WasShown("保存成功！"));
         Assert.Equal(System.IO.File.ReadAllBytes(UI.Root + "/src/Resources/CreatePro-CopySaleBillM.sql"), System.IO.File.ReadAllBytes(file));
